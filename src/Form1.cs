@@ -230,6 +230,7 @@ namespace AntennaYagi
             DGV1.Location = new Point(55, 173);
             DGV1.Name = "DGV1";
             DGV1.RowHeadersVisible = false;
+            DGV1.RowTemplate.Height = 30;
             DGV1.Size = new Size(596, 471);
             DGV1.TabIndex = 8;
             // 

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AntennaYagi.Tests
+{
+    // Drives the window as Program.Main joins it: a shown Form1, its Load event and its buttons.
+    public class Form1Tests : IDisposable
+    {
+        private readonly Form1 form;
+
+        public Form1Tests()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            form = new Form1();
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        private object Member(string name)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            PropertyInfo property = typeof(Form1).GetProperty(name, flags);
+            return property != null ? property.GetValue(form) : typeof(Form1).GetField(name, flags).GetValue(form);
+        }
+
+        private string[][] Hitung(decimal mhz, int elements)
+        {
+            ((NumericUpDown)Member("NFrekuensi")).Value = mhz;
+            ((NumericUpDown)Member("NElemen")).Value = elements;
+            ((Button)Member("BtnHitung")).PerformClick();
+            return ((DataGridView)Member("DGV1")).Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow)
+                .Select(row => row.Cells.Cast<DataGridViewCell>().Select(cell => (string)cell.Value).ToArray()).ToArray();
+        }
+
+        [Fact]
+        public void LoadReadsDbGain()
+        {
+            Assert.True(form.Visible);
+            Assert.Equal(File.ReadAllText("dbGain.txt"), Member("dbGain"));
+        }
+
+        [Fact]
+        public void HitungDesignsSevenElementsAt145MHz()
+        {
+            string[][] rows = Hitung(145m, 7);
+            string[] gain = File.ReadAllLines("dbGain.txt");
+
+            string[] lines = ((RichTextBox)Member("RtbHasil")).Lines;
+            Assert.Equal("Desain antenna Yagi 7 elemen pada frekuensi 145 MHz ", lines[0]);
+            Assert.Equal("Panjang Reflektor          : 105.08 cm", lines[1]);
+            Assert.Equal("Spasi   Reflektor            : 41.35 cm", lines[2]);
+            Assert.Equal("Panjang Driven/Dipole  : 98.21 cm", lines[3]);
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, rows.Select(row => row[0]));
+            Assert.Equal(new[] { "1", "93.30", "24.81", "66.16", "198.38", gain[0] + " db" }, rows[0]);
+            Assert.Equal(new[] { "5", "89.62", "44.92", "211.95", "562.33", gain[4] + " db" }, rows[4]);
+        }
+
+        [Fact]
+        public void HitungReplacesRowsAndTakesOneGainLineForEachDirector()
+        {
+            string[][] rows = Hitung(435m, 45);
+            Assert.Equal(43, rows.Length);
+            Assert.Equal(File.ReadAllLines("dbGain.txt")[42] + " db", rows[42][5]);
+
+            rows = Hitung(435m, 3);
+            Assert.Equal("1", Assert.Single(rows)[0]);
+            Assert.Equal("31.10", rows[0][1]);
+        }
+    }
+}
