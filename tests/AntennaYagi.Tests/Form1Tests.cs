@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -75,6 +77,52 @@ namespace AntennaYagi.Tests
             rows = Hitung(435m, 3);
             Assert.Equal("1", Assert.Single(rows)[0]);
             Assert.Equal("31.10", rows[0][1]);
+        }
+
+        [Fact]
+        public void HitungListsTheDefaultPrinterSelected()
+        {
+            Hitung(145m, 7);
+            string printer = new PrinterSettings().PrinterName;
+            ListBox list = (ListBox)Member("LstPrinters");
+            Assert.False(string.IsNullOrEmpty(printer));
+            Assert.Contains(printer, list.Items.Cast<string>());
+            Assert.Equal(printer, list.SelectedItem);
+        }
+
+        [Fact]
+        public void PrintPageDrawsResultsDirectorsAndPicture()
+        {
+            int directors = Hitung(145m, 7).Length;
+            int lines = ((RichTextBox)Member("RtbHasil")).Lines.Length;
+            int height = form.Font.Height;
+            using (Bitmap page = new Bitmap(850, 1100))
+            {
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    Rectangle bounds = new Rectangle(0, 0, 850, 1100);
+                    typeof(Form1).GetMethod("PD_PrintPage", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { null, new PrintPageEventArgs(graphics, bounds, bounds, null) });
+                }
+
+                // The result lines follow the title from y = 65; two header lines and a gap lead to
+                // one line per director, and two more lines to the picture.
+                for (int line = 1; line <= 4; line++)
+                    Assert.True(Ink(page, 65 + line * height, height), "result line " + line);
+                for (int row = 0; row < directors; row++)
+                    Assert.True(Ink(page, 65 + (lines + 4 + row) * height, height), "director line " + (row + 1));
+                Assert.Equal(Color.FromArgb(211, 211, 211).ToArgb(), page.GetPixel(325, 65 + (lines + 6 + directors) * height + 90).ToArgb());
+            }
+        }
+
+        private static bool Ink(Bitmap page, int top, int height)
+        {
+            for (int y = top; y < top + height; y++)
+                for (int x = 60; x < 600; x++)
+                    if (page.GetPixel(x, y).R < 128)
+                        return true;
+            return false;
         }
     }
 }
