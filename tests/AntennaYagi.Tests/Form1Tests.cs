@@ -14,6 +14,7 @@ namespace AntennaYagi.Tests
     // Drives the window as Program.Main joins it: a shown Form1, its Load event and its buttons.
     public class Form1Tests : IDisposable
     {
+        private const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly Form1 form;
 
         public Form1Tests()
@@ -30,9 +31,8 @@ namespace AntennaYagi.Tests
 
         private object Member(string name)
         {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            PropertyInfo property = typeof(Form1).GetProperty(name, flags);
-            return property != null ? property.GetValue(form) : typeof(Form1).GetField(name, flags).GetValue(form);
+            PropertyInfo property = typeof(Form1).GetProperty(name, Hidden);
+            return property != null ? property.GetValue(form) : typeof(Form1).GetField(name, Hidden).GetValue(form);
         }
 
         private string[][] Hitung(decimal mhz, int elements)
@@ -102,7 +102,7 @@ namespace AntennaYagi.Tests
                 {
                     graphics.Clear(Color.White);
                     Rectangle bounds = new Rectangle(0, 0, 850, 1100);
-                    typeof(Form1).GetMethod("PD_PrintPage", BindingFlags.Instance | BindingFlags.NonPublic)
+                    typeof(Form1).GetMethod("PD_PrintPage", Hidden)
                         .Invoke(form, new object[] { null, new PrintPageEventArgs(graphics, bounds, bounds, null) });
                 }
 
