@@ -775,7 +775,10 @@ namespace AntennaYagi
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Far;
             lineInterval = 30f;
-            ev.Graphics.DrawString("Yagi Antenna Calculator", new Font(Font.Name, 20f, FontStyle.Bold), Brushes.Black, 30 + xOffset, lineInterval);
+            using (Font titleFont = new Font(Font.Name, 20f, FontStyle.Bold))
+            {
+                ev.Graphics.DrawString("Yagi Antenna Calculator", titleFont, Brushes.Black, 30 + xOffset, lineInterval);
+            }
             lineInterval = 65f;
             int value = 0;
             // Each result line is printed one FontHeight below the previous one, starting under
@@ -802,8 +805,10 @@ namespace AntennaYagi
             ev.Graphics.DrawString("Boom", Font, Brushes.Black, 377 + xOffset, lineInterval, format);
             ev.Graphics.DrawString("Elemen", Font, Brushes.Black, 477 + xOffset, lineInterval, format);
             ev.Graphics.DrawString("Gain", Font, Brushes.Black, 577 + xOffset, lineInterval, format);
-            Pen pen = new Pen(Color.Black);
-            ev.Graphics.DrawRectangle(pen, 5, 65, 800, 1000);
+            using (Pen pen = new Pen(Color.Black))
+            {
+                ev.Graphics.DrawRectangle(pen, 5, 65, 800, 1000);
+            }
             lineInterval += FontHeight;
             lineInterval += FontHeight;
             int value2 = 0;
@@ -831,13 +836,17 @@ namespace AntennaYagi
                 lineInterval += FontHeight;
             }
 
+            format.Dispose();
             lineInterval += FontHeight;
 
             lineInterval += FontHeight;
 
             // yagi-uda-1.png is loaded from the working directory each time a page is printed.
             // Image.FromFile throws if the file is missing.
-            ev.Graphics.DrawImage(Image.FromFile("yagi-uda-1.png"), 75f, lineInterval, 500f, 180f);
+            using (Image image = Image.FromFile("yagi-uda-1.png"))
+            {
+                ev.Graphics.DrawImage(image, 75f, lineInterval, 500f, 180f);
+            }
             Font font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Point);
             Graphics graphics = ev.Graphics;
 
@@ -847,6 +856,7 @@ namespace AntennaYagi
             graphics.RotateTransform(-90f);
             graphics.DrawString("antenna.designer@mail.example", font, Brushes.Blue, 0f, 10f);
             graphics.ResetTransform();
+            font.Dispose();
         }
     }
 
