@@ -682,8 +682,7 @@ namespace AntennaYagi
                 Strings.FormatNumber(Elements, 2),
                 dbGain + " db"
             };
-            string[] array2 = array;
-            _ = DGV1.Rows.Add(array2);
+            _ = DGV1.Rows.Add(array);
             // There are NElemen − 2 directors in total: row 1 above plus rows 2..NElemen−2 here.
             // For 7 elements this gives directors 1..5.
             decimal num = decimal.Subtract(NElemen.Value, 2m);
@@ -700,8 +699,7 @@ namespace AntennaYagi
                 // The file is re-read on every iteration.
                 dbGain = System.IO.File.ReadAllLines("dbGain.txt").ElementAt(System.Convert.ToInt32(decimal.Subtract(d, 1m))).ToString();
                 array = new string[6] { Conversions.ToString(d), Strings.FormatNumber(DirectorLength1, 2), Strings.FormatNumber(DirectorSpacing1, 2), Strings.FormatNumber(BoomLength, 2), Strings.FormatNumber(Elements, 2), dbGain + " db" };
-                array2 = array;
-                _ = DGV1.Rows.Add(array2);
+                _ = DGV1.Rows.Add(array);
                 // The current values become the base for the next director. Removing this would
                 // make every director equal to director 2.
                 DirectorLength0 = DirectorLength1;
@@ -722,8 +720,7 @@ namespace AntennaYagi
                 enumerator = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>().GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    string current = enumerator.Current;
-                    _ = LstPrinters.Items.Add(current);
+                    _ = LstPrinters.Items.Add(enumerator.Current);
                 }
             }
             finally
@@ -757,8 +754,7 @@ namespace AntennaYagi
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                _ = MessageBox.Show(ex2.ToString());
+                _ = MessageBox.Show(ex.ToString());
                 ProjectData.ClearProjectError();
             }
         }
@@ -780,11 +776,10 @@ namespace AntennaYagi
                 ev.Graphics.DrawString("Yagi Antenna Calculator", titleFont, Brushes.Black, 30 + xOffset, lineInterval);
             }
             lineInterval = 65f;
-            int value = 0;
             // Each result line is printed one FontHeight below the previous one, starting under
             // the title at 65.
             int num = checked(RtbHasil.Lines.Count() - 1);
-            for (int i = value; i <= num; i = checked(i + 1))
+            for (int i = 0; i <= num; i = checked(i + 1))
             {
                 lineInterval += FontHeight;
                 string s = RtbHasil.Lines[i];
@@ -811,11 +806,10 @@ namespace AntennaYagi
             }
             lineInterval += FontHeight;
             lineInterval += FontHeight;
-            int value2 = 0;
             // Count − 2 skips the grid's trailing new-row placeholder, so only computed director
             // rows are printed.
             num = checked(DGV1.Rows.Count - 2);
-            for (int j = value2; j <= num; j = checked(j + 1))
+            for (int j = 0; j <= num; j = checked(j + 1))
             {
                 // yOffset advances in step with j, so it is always equal to the row index being
                 // printed.
