@@ -672,7 +672,7 @@ namespace AntennaYagi
             DGV1.Rows.Clear();
             // Line 0 of dbGain.txt is the gain for director 1. ElementAt throws if the file is
             // empty.
-            dbGain = System.IO.File.ReadAllLines("dbGain.txt").ElementAt(0).ToString();
+            dbGain = System.IO.File.ReadAllLines("dbGain.txt").ElementAt(0);
             string[] array = new string[6]
             {
                 "1",
@@ -697,7 +697,7 @@ namespace AntennaYagi
                 // Director d uses line d−1 of dbGain.txt. The file must therefore hold at least
                 // NElemen − 2 lines, or ElementAt throws; with the 45 maximum that is 43 lines.
                 // The file is re-read on every iteration.
-                dbGain = System.IO.File.ReadAllLines("dbGain.txt").ElementAt(System.Convert.ToInt32(decimal.Subtract(d, 1m))).ToString();
+                dbGain = System.IO.File.ReadAllLines("dbGain.txt").ElementAt(System.Convert.ToInt32(decimal.Subtract(d, 1m)));
                 array = new string[6] { Conversions.ToString(d), Strings.FormatNumber(DirectorLength1, 2), Strings.FormatNumber(DirectorSpacing1, 2), Strings.FormatNumber(BoomLength, 2), Strings.FormatNumber(Elements, 2), dbGain + " db" };
                 _ = DGV1.Rows.Add(array);
                 // The current values become the base for the next director. Removing this would
